@@ -1,0 +1,29 @@
+using UnityEngine;
+
+using Common.Localization;
+using Common.Sound;
+using Common.Menu;
+using Common.UserSetting;
+
+namespace Common
+{
+	public enum LanguagePref
+	{
+		/// <summary>
+		/// -1 leaves English at 0 and the other languages following in declared order.
+		/// </summary>
+		NotSet = -1,
+		English,
+		French,
+		Spanish,
+		Italian,
+		German
+	}
+
+	public enum Orientation
+	{
+		Portrait,
+		Landscape,
+		Unknown
+	}
+}
