@@ -4,11 +4,9 @@ using Common;
 using Common.Menu;
 using Common.Sound;
 using Common.MultiResolution;
-using Common.UserSetting;
 using Statistics;
 using System.Collections;
 using Common.Music;
-using AssemblyCSharp;
 
 public class StatisticsController : MonoBehaviour 
 {

@@ -1,9 +1,7 @@
 using UnityEngine;
 
-using Common.Localization;
 using Common.Sound;
 using Common.Menu;
-using Common.UserSetting;
 
 namespace Common
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Game.Board;
 using Game.GameCommon;
 using Common.Menu;
 using Common.Tutoral;

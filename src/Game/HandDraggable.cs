@@ -1,4 +1,3 @@
-using Game.Common;
 using Game.GameCommon;
 using System.Collections;
 using UnityEngine;

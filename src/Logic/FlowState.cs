@@ -1,4 +1,3 @@
-using Game.MonoBehaviourElements;
 
 namespace Logic
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using Common;
-using Common.UserSetting;
 using Statistics.Logic;
 using Localization;
 

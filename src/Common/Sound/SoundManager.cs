@@ -152,23 +152,23 @@ const float DEFEAT_PITCH = 0.9f;
         /// </summary>
         void FillSounds()
         {
-            m_soundCollection.Add(SoundId.ButtonClick, new List<Sound>()
+            m_soundCollection.Add(SoundId.ButtonHigh, new List<Sound>()
             {
                 new Sound($"{SOUND_FILES_PATH}{BUTTON_CLICK}", BUTTON_CLICK_VOLUME, 1f, false)
             });
-            m_soundCollection.Add(SoundId.ButtonRelease, new List<Sound>()
+            m_soundCollection.Add(SoundId.ButtonLow, new List<Sound>()
             {
                 new Sound($"{SOUND_FILES_PATH}{BUTTON_RELEASE}", BUTTON_RELEASE_VOLUME, 1f, false)
             });
-            m_soundCollection.Add(SoundId.ButtonShow, new List<Sound>()
+            m_soundCollection.Add(SoundId.ButtonMoveShow, new List<Sound>()
             {
                 new Sound($"{SOUND_FILES_PATH}{BUTTON_MOVE_SHOW}", BUTTON_MOVE_VOLUME, BUTTON_MOVE_PITCH, false)
             });
-            m_soundCollection.Add(SoundId.ButtonHide, new List<Sound>()
+            m_soundCollection.Add(SoundId.ButtonMoveHide, new List<Sound>()
             {
                 new Sound($"{SOUND_FILES_PATH}{BUTTON_MOVE_HIDE}", BUTTON_MOVE_VOLUME, BUTTON_MOVE_PITCH, false)
             });
-            m_soundCollection.Add(SoundId.OptionClick, new List<Sound>()
+            m_soundCollection.Add(SoundId.OptionElement, new List<Sound>()
             {
                 new Sound($"{SOUND_FILES_PATH}{OPTION_CLICK}", OPTION_CLICK_VOLUME, 1f, false)
             });
@@ -198,7 +198,7 @@ const float DEFEAT_PITCH = 0.9f;
             });
             // Only sounds built with loop = true go to the looping source. All other sounds are
             // played as one-shots.
-            m_soundCollection.Add(SoundId.ProphecyBackGround, new List<Sound>()
+            m_soundCollection.Add(SoundId.ProphecyBackground, new List<Sound>()
             {
                 new Sound($"{SOUND_FILES_PATH}{PROPHECY_BACKGROUND}", PROPHECY_BACKGROUND_VOLUME, 1f, true)
             });
@@ -230,7 +230,7 @@ const float DEFEAT_PITCH = 0.9f;
             {
                 new Sound($"{SOUND_FILES_PATH}{CARD_BURN}", CARD_BURN_VOLUME, CARD_BURN_PITCH, false)
             });
-            m_soundCollection.Add(SoundId.NightmareBackGround, new List<Sound>()
+            m_soundCollection.Add(SoundId.NightmareBackground, new List<Sound>()
             {
                 new Sound($"{SOUND_FILES_PATH}{NIGHTMARE_BACKGROUND}", NIGHTMARE_BACKGROUND_VOLUME, NIGHTMARE_BACKGROUND_PITCH, true)
             });

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Game;
 using Common.Menu;
-using Common.Localization;
 using Common.Sound;
 
 namespace Common.Tutoral

@@ -121,7 +121,7 @@ namespace Game.Controllers
                 ResourcesManager.Instance.LoadEverythingDebug();
             }
 
-            if (DeviceInfo.Instance.Orientation == ScreenOrientation.Unknown)
+            if (DeviceInfo.Instance.Orientation == Orientation.Unknown)
             {
                 SetCanvasScalersResolution();
             }

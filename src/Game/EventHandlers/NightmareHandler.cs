@@ -6,7 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Game.Controllers.Tutorial;
 using Game.GameCommon;
-using Game.View;
 using ResourceManagement;
 using UnityEngine;
 using UnityEngine.UI;

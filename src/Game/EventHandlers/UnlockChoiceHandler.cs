@@ -6,11 +6,8 @@ using UnityEngine;
 using Game.GameCommon;
 using Game.Controllers.Tutorial;
 using Common.Sound;
-using Common.GameState;
 using Common.MultiResolution;
-using Game.ClickableElement;
 using Common;
-using Common.Save;
 using ResourceManagement;
 using System.Text.RegularExpressions;
 

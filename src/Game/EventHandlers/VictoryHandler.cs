@@ -5,10 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using Common;
-using Common.GameState;
-using Common.Save;
 using Common.Sound;
-using Common.Atmosphere;
 using Common.Music;
 using Common.MultiResolution;
 

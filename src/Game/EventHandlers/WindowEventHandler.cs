@@ -5,7 +5,6 @@ using UnityEngine.UI;
 using ResourceManagement;
 
 using Game.GameCommon;
-using Game.GameFramework;
 
 using Localization;
 using Common.MultiResolution;

@@ -64,7 +64,7 @@ namespace Game.GameCommon
             return (GetType(cardId) == KEY || GetType(cardId) == MOON || GetType(cardId) == SUN);
         }
 
-        public static bool IsKey(Transform card)
+        public static bool IsKey(this Transform card)
         {
             return IsKey(card.GetComponent<CardIdentity>().Identity);
         }

@@ -1,0 +1,14 @@
+/// <summary>
+/// Two values carried together, as a reference type so it can be cast from object.
+/// </summary>
+public class Pair<T1, T2>
+{
+	public Pair(T1 first, T2 second)
+	{
+		First = first;
+		Second = second;
+	}
+
+	public T1 First { get; set; }
+	public T2 Second { get; set; }
+}

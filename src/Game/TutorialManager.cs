@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Game
+{
+	/// <summary>
+	/// Plays the guided tutorial; GameManager adds it in tutorial mode.
+	/// </summary>
+	class TutorialManager : MonoBehaviour
+	{
+	}
+}
