@@ -494,7 +494,7 @@ namespace Game
 		/// </summary>
 		public void SendCardToLimbo()
 		{
-			Card card = m_gameState.RemoveInvalidCardFromHand();
+			Card card = m_gameState.Hand.PopInvalidCard();
 			GameEventManager.DispatchSendCardToLimbo(card.ID);
 			m_gameState.Limbo.Add(card);
 		}

@@ -1,0 +1,132 @@
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Common;
+using Common.Sound;
+using Game;
+using Game.GameCommon;
+using Localization;
+using Options;
+using Options.Logic;
+using Statistics;
+using UnityEngine;
+using UnityStandIn;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// Statistics, preferences, languages and sounds, and the nightmare choices' buttons.
+	/// </summary>
+	public class SettingsTests
+	{
+		[Fact]
+		public void StatisticsShowPlayedWonRatioBestAndAverageUntilReset()
+		{
+			UserStatistics.ResetStatistics();
+			UserStatistics.UpdateStatistics(true, 5);
+			UserStatistics.UpdateStatistics(true, 8);
+			UserStatistics.UpdateStatistics(false);
+
+			StatisticsManager.Instance.UpdateStatistics();
+			Assert.Equal(new[] { "3", "2", "66.7", "8", "6.50" }, StatisticsManager.Instance.Statistics.Select(s => s.Value).ToArray());
+
+			UserStatistics.ResetStatistics();
+			StatisticsManager.Instance.UpdateStatistics();
+			Assert.Equal(new[] { "0", "0", "0.0", "0", "0.00" }, StatisticsManager.Instance.Statistics.Select(s => s.Value).ToArray());
+		}
+
+		[Fact]
+		public void PreferencesAreKeptForTheNextRun()
+		{
+			UserPreferences.SetLanguage(LanguagePref.Italian);
+			UserPreferences.SetMusicVolume(1.3f);
+			UserPreferences.SetSoundMuted(true);
+
+			Engine.Restart();
+			OptionsManager.Instance.CreateOptions();
+			UserPreferences.SetLanguage(LanguagePref.NotSet);
+			UserPreferences.SetSoundMuted(false);
+
+			Assert.Equal((int)LanguagePref.Italian, ((SelectorElement)OptionsManager.Instance.Options[0]).Value);
+			Assert.Equal(1f, ((SliderElement)OptionsManager.Instance.Options[1]).Value);
+			Assert.True(((SliderElement)OptionsManager.Instance.Options[2]).IsOn);
+		}
+
+		[Theory]
+		[InlineData(LanguagePref.English, "PLAY")]
+		[InlineData(LanguagePref.French, "JOUER")]
+		[InlineData(LanguagePref.Spanish, "JUGAR")]
+		[InlineData(LanguagePref.Italian, "GIOCA")]
+		[InlineData(LanguagePref.German, "SPIELEN")]
+		public void LabelsAreInTheChosenLanguage(LanguagePref language, string play)
+		{
+			LocalizedStrings.SetLanguage(language);
+			Assert.Equal(play, LocalizedStrings.GetString("PlayId"));
+		}
+
+		[Fact]
+		public void SystemLanguageIsTheDefault()
+		{
+			CultureInfo culture = CultureInfo.CurrentUICulture;
+			CultureInfo.CurrentUICulture = new CultureInfo("de-DE");
+			UserPreferences.SetLanguage(LanguagePref.NotSet);
+
+			LocalizedStrings.SetLanguage();
+			CultureInfo.CurrentUICulture = culture;
+
+			Assert.Equal(LanguagePref.German, LocalizedStrings.CurrentStringsLanguage);
+		}
+
+		[Fact]
+		public void EverySoundPlayedIsRegistered()
+		{
+			Engine.Restart();
+			var gameObject = new GameObject();
+			SoundManager soundManager = gameObject.AddComponent<SoundManager>();
+			Engine.Step();
+			string src = Path.Combine(System.AppContext.BaseDirectory, "../../../../src");
+			string[] played = Directory.GetFiles(src, "*.cs", SearchOption.AllDirectories)
+				.SelectMany(f => Regex.Matches(File.ReadAllText(f), @"Play(?:Sound|Delayed)\(SoundId\.(\w+)").Select(m => m.Groups[1].Value))
+				.Distinct().ToArray();
+
+			Assert.Contains("ButtonHigh", played);
+			foreach (string id in played)
+				soundManager.PlaySound((SoundId)System.Enum.Parse(typeof(SoundId), id));
+		}
+
+		[Fact]
+		public void NightmareButtonClickSelectsItAndRaisesItsEvent()
+		{
+			Engine.Restart();
+			var choices = new GameObject();
+			NightmareButton key = Choice(choices, NightmareButtonEnum.Key);
+			NightmareButton deck = Choice(choices, NightmareButtonEnum.Deck);
+			int keySelected = 0, deckSelected = 0;
+			System.Action onKey = () => keySelected++, onDeck = () => deckSelected++;
+			GameEventManager.OnSelectKey += onKey;
+			GameEventManager.OnSelectDeck += onDeck;
+
+			key.OnPointerClick(null);
+			key.OnPointerClick(null);
+			deck.enabled = false;
+			deck.OnPointerClick(null);
+			GameEventManager.OnSelectKey -= onKey;
+			GameEventManager.OnSelectDeck -= onDeck;
+
+			Assert.Equal(1, keySelected);
+			Assert.Equal(0, deckSelected);
+			Assert.True(key.IsSelected);
+		}
+
+		static NightmareButton Choice(GameObject parent, NightmareButtonEnum type)
+		{
+			var gameObject = new GameObject();
+			gameObject.transform.SetParent(parent.transform);
+			NightmareButton button = gameObject.AddComponent<NightmareButton>();
+			button.buttonType = type;
+			return button;
+		}
+	}
+}
