@@ -157,7 +157,7 @@ namespace Host
 			s_lastEventFrame = Engine.Frame;
 			Console.WriteLine(string.Join(" ", new[] { name }.Concat(arguments.Select(Format))));
 			if (name == "OnTutorialMessage")
-				Console.WriteLine("    " + LocalizedStrings.GetString((string)arguments[0]));
+				Console.WriteLine("    " + LocalizedStrings.GetString((string)arguments[0]).Replace("\n", "\n    "));
 		}
 
 		static string Format(object argument)
