@@ -26,7 +26,7 @@ namespace Tests
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "labyrinth-tests-" + Guid.NewGuid().ToString("N"));
 			Environment.SetEnvironmentVariable(UnityEngine.Application.DATA_PATH_VARIABLE, folder);
-			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+			CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
 			Host.Program.PrintEvents();
 		}
 

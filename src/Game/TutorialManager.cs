@@ -373,7 +373,8 @@ namespace Game
 					Card doorCard = m_gameState.UnlockDoorByLabyrinth();
 					GameEventManager.DispatchUnlockFromDeck(doorCard.ID);
 				}
-				GameEventManager.DispatchShuffleDeck();
+				if (m_gameState.Deck.Count() >= 2)
+					GameEventManager.DispatchShuffleDeck();
 			}
 			EndMove();
 		}

@@ -12,7 +12,7 @@ namespace Logic
 	[Serializable]
 	public class Hand
 	{
-		public const int HAND_SIZE = 5;
+		private const int HAND_SIZE = 5;
 
 		public Card[] cardArray;
 
