@@ -25,7 +25,7 @@ namespace Tests
 		internal static void Initialize()
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "labyrinth-tests-" + Guid.NewGuid().ToString("N"));
-			Environment.SetEnvironmentVariable(UnityEngine.Application.DATA_PATH_VARIABLE, folder);
+			Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", folder);
 			CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
 			Host.Program.PrintEvents();
 		}

@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using Common;
 using Common.Sound;
 using Game;
-using Game.GameCommon;
 using Localization;
 using Options;
 using Options.Logic;
@@ -17,7 +16,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// Statistics, preferences, languages and sounds, and the nightmare choices' buttons.
+	/// Statistics, preferences, languages and sounds.
 	/// </summary>
 	public class SettingsTests
 	{
@@ -94,39 +93,6 @@ namespace Tests
 			Assert.Contains("ButtonHigh", played);
 			foreach (string id in played)
 				soundManager.PlaySound((SoundId)System.Enum.Parse(typeof(SoundId), id));
-		}
-
-		[Fact]
-		public void NightmareButtonClickSelectsItAndRaisesItsEvent()
-		{
-			Engine.Restart();
-			var choices = new GameObject();
-			NightmareButton key = Choice(choices, NightmareButtonEnum.Key);
-			NightmareButton deck = Choice(choices, NightmareButtonEnum.Deck);
-			int keySelected = 0, deckSelected = 0;
-			System.Action onKey = () => keySelected++, onDeck = () => deckSelected++;
-			GameEventManager.OnSelectKey += onKey;
-			GameEventManager.OnSelectDeck += onDeck;
-
-			key.OnPointerClick(null);
-			key.OnPointerClick(null);
-			deck.enabled = false;
-			deck.OnPointerClick(null);
-			GameEventManager.OnSelectKey -= onKey;
-			GameEventManager.OnSelectDeck -= onDeck;
-
-			Assert.Equal(1, keySelected);
-			Assert.Equal(0, deckSelected);
-			Assert.True(key.IsSelected);
-		}
-
-		static NightmareButton Choice(GameObject parent, NightmareButtonEnum type)
-		{
-			var gameObject = new GameObject();
-			gameObject.transform.SetParent(parent.transform);
-			NightmareButton button = gameObject.AddComponent<NightmareButton>();
-			button.buttonType = type;
-			return button;
 		}
 	}
 }

@@ -88,9 +88,9 @@ namespace Host
 
 		public static void RunUntilQuiet()
 		{
+			s_lastEventFrame = Engine.Frame;
 			for (int i = 0; i < MAX_FRAMES && Engine.Frame - s_lastEventFrame < QUIET_FRAMES; i++)
 				Engine.Step();
-			s_lastEventFrame = Engine.Frame;
 		}
 
 		/// <summary>

@@ -11,7 +11,7 @@ namespace UnityEngine
 			return a + (b - a) * Clamp01(t);
 		}
 
-		public static float Clamp01(float value)
+		internal static float Clamp01(float value)
 		{
 			return value < 0f ? 0f : value > 1f ? 1f : value;
 		}

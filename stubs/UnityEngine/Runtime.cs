@@ -10,11 +10,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public class YieldInstruction
-	{
-	}
-
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal readonly MonoBehaviour m_owner;
 		internal readonly IEnumerator m_routine;
@@ -30,7 +26,7 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float m_seconds;
 
@@ -40,7 +36,7 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class WaitForEndOfFrame : YieldInstruction
+	public sealed class WaitForEndOfFrame
 	{
 	}
 
@@ -163,7 +159,7 @@ namespace UnityEngine
 		/// <summary>
 		/// Environment variable that points the persistent data path at a folder.
 		/// </summary>
-		public const string DATA_PATH_VARIABLE = "UNITY_PERSISTENT_DATA_PATH";
+		const string DATA_PATH_VARIABLE = "UNITY_PERSISTENT_DATA_PATH";
 
 		public static string version
 		{
@@ -225,8 +221,8 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get; internal set; } = 1080;
-		public static int height { get; internal set; } = 1920;
+		public static int width { get; } = 1080;
+		public static int height { get; } = 1920;
 	}
 
 	/// <summary>
