@@ -262,12 +262,17 @@ namespace Game
 		/// </summary>
 		private void EndMove()
 		{
+			StopMoves();
+			if (Refill())
+				NextStep();
+		}
+
+		private void StopMoves()
+		{
 			TutorialSimplifier.DetachMessageFromCards();
 			TutorialSimplifier.DisableCardsMovement();
 			TutorialSimplifier.DisableElement(GameElement.Labyrinth);
 			TutorialSimplifier.DisableElement(GameElement.DiscardPile);
-			if (Refill())
-				NextStep();
 		}
 		#endregion
 
@@ -385,9 +390,7 @@ namespace Game
 
 			if ((discardedCard as LocationCard).IsKey())
 			{
-				TutorialSimplifier.DetachMessageFromCards();
-				TutorialSimplifier.DisableCardsMovement();
-				TutorialSimplifier.DisableElement(GameElement.DiscardPile);
+				StopMoves();
 
 				List<Card> drewCards = m_gameState.Deck.Count() >= 5 ? m_gameState.Deck.DrawTop5Cards() : m_gameState.Deck.DrawRemainingCards();
 				m_gameState.Prophecy.AddRange(drewCards);
