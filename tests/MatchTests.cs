@@ -57,6 +57,15 @@ namespace Tests
 			Assert.Contains("OnShowDiscardPile BlueKey1 GreenSun5", Do("GetDiscardPile"));
 		}
 
+		[Fact]
+		public void ProphecyOfDoorsOnlyLoses()
+		{
+			Save(HAND, Ids("RedDoor1", "RedDoor2", "BlueDoor1", "BlueDoor2", "GreenDoor1"));
+			Start();
+
+			Assert.Contains("OnDefeat", Do("Discard BlueKey1"));
+		}
+
 		[Theory]
 		[InlineData("KillWithKey BlueKey1", "OnDiscardCard BlueKey1")]
 		[InlineData("KillWithDoor RedDoor1", "OnDiscardDoorToLimbo RedDoor1")]
@@ -73,6 +82,21 @@ namespace Tests
 
 			Assert.Contains(expected, output);
 			Assert.Contains("Nightmare1", Do("GetDiscardPile"));
+		}
+
+		[Fact]
+		public void DeckDiscardSendsLocationsToTheDiscardPileAndTheOthersBackIntoTheDeck()
+		{
+			Save(HAND, Ids("Nightmare1", "GreenSun1", "Nightmare2", "BrownDoor1", "GreenSun2", "GreenSun3", "GreenSun4"));
+			Start();
+			Do("Discard RedSun1");
+
+			string output = Do("KillWithDeck");
+			Engine.Quit();
+
+			Assert.Contains("OnAddLimboInDeck", output);
+			Assert.Contains("OnShowDiscardPile RedSun1 GreenSun1 GreenSun2 GreenSun3 Nightmare1", Do("GetDiscardPile"));
+			Assert.Equal(2, SaveLoadGame.LoadGame().Deck.cardList.Count(c => c.ID == CardId.Nightmare2 || c.ID == CardId.BrownDoor1));
 		}
 
 		[Fact]
@@ -104,13 +128,14 @@ namespace Tests
 		}
 
 		[Fact]
-		public void DoorDrawnWithoutItsKeyWaitsInLimboUntilTheHandIsFull()
+		public void DoorDrawnWithoutAKeyOfItsColourWaitsInLimboUntilTheHandIsFull()
 		{
-			Save(Ids("RedSun1", "RedMoon1", "BlueMoon1", "BlueSun1"), Ids("BlueDoor1", "GreenSun1"));
+			Save(HAND.Take(4), Ids("RedDoor1", "GreenSun1"));
 
 			string output = Start();
 
-			Assert.Contains("OnSendCardToLimbo BlueDoor1", output);
+			Assert.DoesNotContain("OnChooseToUnlock", output);
+			Assert.Contains("OnSendCardToLimbo RedDoor1", output);
 			Assert.True(output.IndexOf("OnAddLimboInDeck") > output.IndexOf("OnDraw GreenSun1"));
 		}
 
@@ -131,6 +156,7 @@ namespace Tests
 			Assert.Contains("OnVictory", output);
 			Assert.Equal(1, UserStatistics.GetTotalGameWon());
 			Assert.Equal(64, UserStatistics.GetBestRemainingCards());
+			Engine.Quit();
 			Assert.False(SaveLoadGame.HasSavedGame());
 		}
 
@@ -142,6 +168,7 @@ namespace Tests
 			Save(HAND.Take(4), new CardId[0], state => state.Deck.cardList.Clear());
 
 			Assert.Contains("OnDefeat", Start());
+			Engine.Quit();
 			Assert.Equal(1, UserStatistics.GetTotalGamePlayed());
 			Assert.Equal(0, UserStatistics.GetTotalGameWon());
 			Assert.False(SaveLoadGame.HasSavedGame());

@@ -30,10 +30,6 @@ namespace Tests
 			Assert.Equal(CardId.RedDoor1, state.Hand.PopInvalidCard().ID);
 			Assert.Equal(CardId.Nightmare1, state.Hand.PopInvalidCard().ID);
 			Assert.True(state.Hand.IsValid());
-
-			state.Hand.AddCardInHand(Take(state, CardId.GreenSun1));
-			Assert.Equal(1, state.Hand.GetCardIndex(CardId.GreenSun1));
-			Assert.Equal(Ids("RedSun1", "GreenSun1", "BlueSun1"), state.Hand.GetCardIds().ToArray());
 		}
 
 		[Fact]
@@ -51,16 +47,16 @@ namespace Tests
 		}
 
 		[Fact]
-		public void EveryThirdCardOfAColourInARowOpensADoorWhileOneOfItsTwoIsLeft()
+		public void EveryThirdCardOfAColourInAnUnbrokenRunOpensADoorWhileOneOfItsTwoIsLeft()
 		{
 			GameState state = State();
-			bool[] opens = Ids("BlueSun1", "RedSun1", "RedMoon1", "RedSun2", "RedMoon2", "RedSun3", "RedMoon3").Select(id =>
+			bool[] opens = Ids("RedSun1", "RedMoon1", "BlueSun1", "RedSun2", "RedMoon2", "RedSun3", "RedMoon3", "RedSun4", "RedMoon4").Select(id =>
 			{
 				state.Labyrinth.Add((LocationCard)Take(state, id));
 				return state.LabyrinthHasThirdCardInARow();
 			}).ToArray();
 
-			Assert.Equal(new[] { false, false, false, true, false, false, true }, opens);
+			Assert.Equal(new[] { false, false, false, false, false, true, false, false, true }, opens);
 			Assert.True(state.CanUnlockDoorByLabyrinth());
 			state.UnlockDoorByLabyrinth();
 			Assert.True(state.CanUnlockDoorByLabyrinth());

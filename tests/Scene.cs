@@ -20,6 +20,7 @@ namespace Tests
 	static class Scene
 	{
 		static StringWriter s_output = new StringWriter();
+		static StringWriter s_errors = new StringWriter();
 
 		[ModuleInitializer]
 		internal static void Initialize()
@@ -38,9 +39,12 @@ namespace Tests
 			Engine.Restart();
 			s_output = new StringWriter();
 			Console.SetOut(s_output);
+			s_errors = new StringWriter();
+			Console.SetError(s_errors);
 			GameSettings.Instance.IsTutorial = tutorial;
 			Host.Program.StartScene();
 			Host.Program.RunUntilQuiet();
+			Assert.Equal("", s_errors.ToString());
 			return s_output.ToString();
 		}
 
@@ -52,6 +56,7 @@ namespace Tests
 			int start = s_output.GetStringBuilder().Length;
 			Host.Program.RaiseGesture(gesture);
 			Host.Program.RunUntilQuiet();
+			Assert.Equal("", s_errors.ToString());
 			return s_output.ToString().Substring(start);
 		}
 

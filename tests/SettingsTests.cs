@@ -8,6 +8,8 @@ using Game;
 using Localization;
 using Options;
 using Options.Logic;
+using Rulebooks;
+using Rulebooks.Logic;
 using Statistics;
 using UnityEngine;
 using UnityStandIn;
@@ -63,6 +65,19 @@ namespace Tests
 		{
 			LocalizedStrings.SetLanguage(language);
 			Assert.Equal(play, LocalizedStrings.GetString("PlayId"));
+		}
+
+		[Fact]
+		public void RulebooksAreInTheChosenLanguage()
+		{
+			LocalizedStrings.SetLanguage(LanguagePref.French);
+			RulebooksManager.Instance.UpdateBooksLanguage();
+
+			Rulebook book = RulebooksManager.Instance.Rulebooks.Single();
+			Assert.Equal("Jeu de base", book.Name);
+			Assert.Equal(13, book.Topics.Count);
+			Assert.Equal("Fin de Partie", book.Topics[12].Title);
+			Assert.Equal("Cartes Lieu", book.Topics[1].SubTopics[1].Title);
 		}
 
 		[Fact]

@@ -12,8 +12,8 @@ namespace UnityEngine.EventSystems
 	public class PointerEventData : BaseEventData
 	{
 		public Vector2 position { get; set; }
-		public GameObject pointerDrag { get; set; }
-		public Camera pressEventCamera { get; set; }
+		public GameObject pointerDrag { get; }
+		public Camera pressEventCamera { get; }
 	}
 
 	public interface IEventSystemHandler
@@ -62,17 +62,13 @@ namespace UnityEngine.EventSystems
 
 	public enum EventTriggerType
 	{
-		PointerEnter,
-		PointerExit,
-		PointerDown,
-		PointerUp,
-		PointerClick
+		PointerUp
 	}
 
 	/// <summary>
-	/// Calls the callbacks of its entries whose type matches a pointer event it receives.
+	/// Holds the callbacks of its entries for the pointer events of their type.
 	/// </summary>
-	public class EventTrigger : MonoBehaviour, IPointerUpHandler
+	public class EventTrigger : MonoBehaviour
 	{
 		public class TriggerEvent : UnityEvent<BaseEventData>
 		{
@@ -80,19 +76,10 @@ namespace UnityEngine.EventSystems
 
 		public class Entry
 		{
-			public EventTriggerType eventID = EventTriggerType.PointerClick;
+			public EventTriggerType eventID;
 			public TriggerEvent callback = new TriggerEvent();
 		}
 
-		public List<Entry> triggers { get; set; } = new List<Entry>();
-
-		public void OnPointerUp(PointerEventData eventData)
-		{
-			foreach (Entry entry in triggers.ToArray())
-			{
-				if (entry.eventID == EventTriggerType.PointerUp)
-					entry.callback.Invoke(eventData);
-			}
-		}
+		public List<Entry> triggers { get; } = new List<Entry>();
 	}
 }

@@ -273,7 +273,6 @@ namespace UnityEngine
 		public Transform parent
 		{
 			get { return m_parent; }
-			set { SetParent(value, true); }
 		}
 
 		public int childCount { get { return m_children.Count; } }
@@ -387,7 +386,7 @@ namespace UnityEngine
 
 		public Rect rect
 		{
-			get { return new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y); }
+			get { return new Rect(sizeDelta.x, sizeDelta.y); }
 		}
 	}
 

@@ -105,9 +105,9 @@ namespace UnityEngine.UI
 		{
 		}
 
-		public Text captionText { get; set; }
+		public Text captionText { get; }
 
-		public List<OptionData> options { get; set; } = new List<OptionData>();
+		public List<OptionData> options { get; } = new List<OptionData>();
 
 		public DropdownEvent onValueChanged { get; } = new DropdownEvent();
 

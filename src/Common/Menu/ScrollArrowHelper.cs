@@ -23,11 +23,6 @@ namespace Common.Menu
 		private bool m_isFadingIn;
 		private bool m_isShown = true;
 
-		private void Awake()
-		{
-			m_canvasRenderer = GetComponent<CanvasRenderer>();
-		}
-
 		private void Update()
 		{
 			if (!m_isFadingIn)
@@ -51,6 +46,8 @@ namespace Common.Menu
 				return;
 
 			m_isShown = show;
+			if (m_canvasRenderer == null)
+				m_canvasRenderer = GetComponent<CanvasRenderer>();
 			if (isInstant)
 				m_canvasRenderer.SetAlpha(show ? 1f : 0f);
 			else
