@@ -17,7 +17,9 @@ namespace Game
 	/// shuffles, puts limbo under the deck so the scripted cards keep coming in order, and saves
 	/// nothing. Each step of the script increments GameState's tutorial flow, which the UI reads
 	/// (ClickableGlow, NightmareHandler); a step either runs on at once or waits for the player's
-	/// gesture, or for a window's animation to end (OnWindowAnimationDone).
+	/// gesture, or for a window's animation to end (OnWindowAnimationDone). The window raises
+	/// that event before it hands control back, so the step after it runs from Update on a later
+	/// frame, once the window's messages can be shown.
 	/// </summary>
 	class TutorialManager : MonoBehaviour
 	{
@@ -27,6 +29,9 @@ namespace Game
 		private GameState m_gameState;
 		// Set while the step waits for a window to end its animation.
 		private bool m_isWaitingForWindow;
+		// Set once the window has ended it, at m_windowDoneTime.
+		private bool m_isWindowDone;
+		private float m_windowDoneTime;
 		// The message shown again when the player presses a card that must stay still.
 		private string m_hintId;
 
@@ -38,7 +43,6 @@ namespace Game
 			GameEventManager.OnUnlockChoice += OnUnlockChoiceReceived;
 			GameEventManager.OnProphecyReorder += OnProphecyReorderReceived;
 			GameEventManager.OnKillWithKey += OnKillWithKeyReceived;
-			GameEventManager.OnKillWithDoor += OnKillWithDoorReceived;
 			GameEventManager.OnKillWithHand += OnKillWithHandReceived;
 			GameEventManager.OnKillWithDeck += OnKillWithDeckReceived;
 			GameEventManager.OnGetDiscardPile += OnGetDiscardPileReceived;
@@ -57,13 +61,21 @@ namespace Game
 			GameEventManager.DispatchDeckCount(m_gameState.Deck.Count());
 			GameEventManager.DispatchNightmareCount(m_gameState.Deck.CountNightmares());
 			GameEventManager.DispatchDrawHand(m_gameState.InitialDraw());
-			m_gameState.SetFlow(FlowState.InitialState);
 
 			TutorialSimplifier.DisableCardsMovement();
 			TutorialSimplifier.DisableElement(GameElement.Labyrinth);
 			TutorialSimplifier.DisableElement(GameElement.DiscardPile);
 			TutorialSimplifier.DisableElement(GameElement.DiscardPileClick);
 			NextStep();
+		}
+
+		private void Update()
+		{
+			if (m_isWindowDone && Time.time > m_windowDoneTime)
+			{
+				m_isWindowDone = false;
+				NextStep();
+			}
 		}
 
 		private void OnDestroy()
@@ -73,7 +85,6 @@ namespace Game
 			GameEventManager.OnUnlockChoice -= OnUnlockChoiceReceived;
 			GameEventManager.OnProphecyReorder -= OnProphecyReorderReceived;
 			GameEventManager.OnKillWithKey -= OnKillWithKeyReceived;
-			GameEventManager.OnKillWithDoor -= OnKillWithDoorReceived;
 			GameEventManager.OnKillWithHand -= OnKillWithHandReceived;
 			GameEventManager.OnKillWithDeck -= OnKillWithDeckReceived;
 			GameEventManager.OnGetDiscardPile -= OnGetDiscardPileReceived;
@@ -120,20 +131,24 @@ namespace Game
 				case 17: Ask(25, 26, GameElement.Labyrinth, Cards(Color.Green, LocationEnum.Sun)); break;
 				// The key is played and the first nightmare drawn.
 				case 18: Ask(0, 0, GameElement.Labyrinth, Cards(Color.Green, LocationEnum.Key)); break;
+				// Inside the window, whose controller shows the messages; the window itself shows 36
+				// once an option is chosen, and ClickableGlow 37 on a wrong click.
 				case 19:
-					Show(27, 29);
+					Show(27, 27);
+					Show(29, 29);
 					ShowWithGlow(GlowerType.NightmareButton, (int)NightmareButtonEnum.Hand, 30);
 					ShowWithGlow(GlowerType.NightmareButton, (int)NightmareButtonEnum.Deck, 31);
 					ShowWithGlow(GlowerType.NightmareButton, (int)NightmareButtonEnum.Key, 32);
 					ShowWithGlow(GlowerType.NightmareButton, (int)NightmareButtonEnum.Door, 33);
 					ShowWithGlow(GlowerType.Limbo, null, 34, 34);
-					Show(35, 37);
+					Show(35, 35, true);
 					TutorialSimplifier.EnableElement(GameElement.NightmareComponents);
 					break;
 				case 20: m_isWaitingForWindow = true; break;
 				case 21: Show(38, 38); if (Refill()) NextStep(); break;
 				case 22: Show(39, 41); NextStep(); break;
-				case 23: ShowWithGlow(GlowerType.Limbo, null, 42, 42); NextStep(); break;
+				// Only the windows' controllers show a glow on limbo.
+				case 23: Show(42, 42); NextStep(); break;
 				case 24: ShowWithGlow(GlowerType.NightmareCounter, null, 43, 43); NextStep(); break;
 				case 25: Ask(44, 44, GameElement.Labyrinth, Cards(Color.Green, LocationEnum.Sun)); break;
 				case 26: ShowWithGlow(GlowerType.Labyrinth, null, 45, 46); NextStep(); break;
@@ -141,24 +156,22 @@ namespace Game
 				// A blue sun is played and the second green door drawn, with its key in hand.
 				case 28: Ask(48, 48, GameElement.Labyrinth, Cards(Color.Blue, LocationEnum.Sun)); break;
 				case 29:
-					Show(49, 52);
+					Show(49, 50);
+					Show(52, 52, true);
 					TutorialSimplifier.EnableElement(GameElement.UnlockChoiceDoor);
 					break;
 				case 30: m_isWaitingForWindow = true; break;
 				case 31: if (Refill()) NextStep(); break;
 				case 32: Ask(53, 53, GameElement.Labyrinth, Cards(Color.Blue, LocationEnum.Moon)); break;
 				case 33:
-					Show(54, 57);
+					Show(54, 55, true);
 					TutorialSimplifier.EnableElement(GameElement.NightmareComponents);
 					break;
-				case 34:
-					Show(58, 58);
-					ShowWithGlow(GlowerType.Limbo, null, 59, 60);
-					m_isWaitingForWindow = true;
-					break;
-				case 35: if (Refill()) NextStep(); break;
+				// 58 to 60 come once the window, and the controller it destroys, have gone.
+				case 34: m_isWaitingForWindow = true; break;
+				case 35: Show(58, 60); if (Refill()) NextStep(); break;
 				case 36:
-					Show(61, 64);
+					Show(61, 62, true);
 					TutorialSimplifier.EnableElement(GameElement.NightmareComponents);
 					break;
 				case 37: m_isWaitingForWindow = true; break;
@@ -172,13 +185,13 @@ namespace Game
 				case 45: ShowWithGlow(GlowerType.NightmareCounter, null, 72, 72); NextStep(); break;
 				case 46: Ask(73, 75, GameElement.DiscardPile, Cards(Color.Green, LocationEnum.Key)); break;
 				case 47:
-					Show(76, 81);
+					Show(76, 81, true);
 					TutorialSimplifier.EnableElement(GameElement.Prophecy);
 					break;
 				case 48: m_isWaitingForWindow = true; break;
 				case 49:
 					Refill();
-					Show(82, 82);
+					Show(82, 82, true);
 					m_hintId = Id(82);
 					AllowMoves(m_gameState.Hand.GetCardIds().ToList());
 					TutorialSimplifier.EnableElement(GameElement.Labyrinth);
@@ -186,11 +199,11 @@ namespace Game
 					break;
 				case 50:
 					TutorialSimplifier.DisableElement(GameElement.DiscardPile);
-					Show(83, 84);
+					Show(83, 84, true);
 					TutorialSimplifier.EnableElement(GameElement.DiscardPileClick);
 					break;
 				case 51:
-					Show(85, 86);
+					Show(85, 86, true);
 					TutorialSimplifier.EnableElement(GameElement.DiscardBackArrow);
 					break;
 				case 52: m_isWaitingForWindow = true; break;
@@ -206,11 +219,15 @@ namespace Game
 			return string.Format(MESSAGE_FORMAT, message);
 		}
 
-		private static void Show(int first, int last)
+		/// <summary>
+		/// Shows messages first to last. When the last one is the instruction the step waits on,
+		/// the previous-message button recalls it.
+		/// </summary>
+		private static void Show(int first, int last, bool isInstruction = false)
 		{
 			for (int message = first; message <= last; message++)
 			{
-				TutorialSimplifier.ShowMessage(Id(message));
+				TutorialSimplifier.ShowMessage(Id(message), isInstruction && message == last);
 			}
 		}
 
@@ -229,7 +246,7 @@ namespace Game
 		{
 			if (first > 0)
 			{
-				Show(first, last);
+				Show(first, last, true);
 				m_hintId = Id(last);
 			}
 			TutorialSimplifier.EnableElement(element);
@@ -285,13 +302,6 @@ namespace Game
 		/// </summary>
 		private bool Refill()
 		{
-			if (m_gameState.OpenedDoors.Count >= 8)
-			{
-				GameEventManager.DispatchVictory();
-				m_gameState.SetFlow(FlowState.VictoryState);
-				return false;
-			}
-
 			while (!m_gameState.Hand.IsFull())
 			{
 				Card drawnCard = m_gameState.DrawCard();
@@ -300,14 +310,12 @@ namespace Game
 					GameEventManager.DispatchDraw(drawnCard.ID);
 					bool isCardToDiscard = (m_gameState.Deck.Count() >= 5);
 					GameEventManager.DispatchNightmareDrawn(drawnCard.ID, m_gameState.Hand.HasKey(), m_gameState.OpenedDoors.Count > 0, isCardToDiscard);
-					m_gameState.SetFlow(FlowState.NightmareState);
 					m_isWaitingForWindow = true;
 					return false;
 				}
 				if (drawnCard is DoorCard && m_gameState.CanUnlockDoorByKey())
 				{
 					GameEventManager.DispatchChooseToUnlock(drawnCard.ID);
-					m_gameState.SetFlow(FlowState.UnlockDoorState);
 					m_isWaitingForWindow = true;
 					return false;
 				}
@@ -347,7 +355,6 @@ namespace Game
 		/// </summary>
 		private void PutLimboUnderDeck()
 		{
-			m_gameState.SetFlow(FlowState.InitialState);
 			if (m_gameState.IsLimboEmpty())
 				return;
 
@@ -410,13 +417,6 @@ namespace Game
 			OnNightmareKilled();
 		}
 
-		private void OnKillWithDoorReceived(CardId id)
-		{
-			m_gameState.DiscardDoor(id);
-			GameEventManager.DispatchDiscardDoorToLimbo(id);
-			OnNightmareKilled();
-		}
-
 		private void OnKillWithDeckReceived()
 		{
 			foreach (Card card in m_gameState.DiscardCardsFromTopOfDeck(5))
@@ -435,7 +435,6 @@ namespace Game
 		private void OnKillWithHandReceived()
 		{
 			m_gameState.DiscardHand();
-			m_gameState.SetFlow(FlowState.FillHandState);
 			TutorialSimplifier.DisableElement(GameElement.NightmareComponents);
 			NextStep();
 		}
@@ -443,25 +442,16 @@ namespace Game
 		private void OnNightmareKilled()
 		{
 			m_gameState.RemoveInvalidCardFromHand();
-			m_gameState.SetFlow(FlowState.InitialState);
 			TutorialSimplifier.DisableElement(GameElement.NightmareComponents);
 			NextStep();
 		}
 
 		private void OnUnlockChoiceReceived(CardId cardId)
 		{
-			if (cardId != CardId.None)
-			{
-				// Index 0 is the door opened, index 1 the key spent to open it.
-				List<CardId> unlockCardIds = m_gameState.UnlockDoorByKey(cardId);
-				GameEventManager.DispatchDiscardCard(unlockCardIds[1]);
-				GameEventManager.DispatchUnlockFromKey(unlockCardIds[0]);
-			}
-			else
-			{
-				SendDoorToLimbo();
-			}
-			m_gameState.SetFlow(FlowState.InitialState);
+			// Index 0 is the door opened, index 1 the key spent to open it.
+			List<CardId> unlockCardIds = m_gameState.UnlockDoorByKey(cardId);
+			GameEventManager.DispatchDiscardCard(unlockCardIds[1]);
+			GameEventManager.DispatchUnlockFromKey(unlockCardIds[0]);
 			TutorialSimplifier.DisableElement(GameElement.UnlockChoiceDoor);
 			NextStep();
 		}
@@ -481,7 +471,6 @@ namespace Game
 			}
 
 			m_gameState.Prophecy.Clear();
-			m_gameState.SetFlow(FlowState.InitialState);
 			TutorialSimplifier.DisableElement(GameElement.Prophecy);
 			NextStep();
 		}
@@ -504,7 +493,8 @@ namespace Game
 			if (m_isWaitingForWindow)
 			{
 				m_isWaitingForWindow = false;
-				NextStep();
+				m_isWindowDone = true;
+				m_windowDoneTime = Time.time;
 			}
 		}
 
