@@ -26,6 +26,15 @@ public class UnlockChoiceArrowAnimation : MonoBehaviour
         m_isAnimating = false;
     }
 
+    /// <summary>
+    /// Deactivating the object stops the cycle's coroutine, so a new cycle starts once it is
+    /// active again.
+    /// </summary>
+    private void OnEnable()
+    {
+        m_isAnimating = false;
+    }
+
     private void Update()
     {
         // Starts one cycle at a time; the coroutine clears the flag when its cycle ends, so the

@@ -77,6 +77,14 @@ namespace Tests
 			state.Deck.cardList.RemoveAll(c => c.ID == CardId.BrownDoor2);
 			state.Deck.AddTop(new LocationCard(LocationEnum.Key, Color.Brown));
 			Assert.True(state.IsGameStillWinnable());
+
+			// A labyrinth of one colour whose run of three opened the other brown door pays for
+			// nothing more.
+			state = State("RedSun1", "RedMoon1", "BlueSun1", "BlueMoon1", "BrownSun1");
+			state.Deck.cardList.RemoveAll(c => c.Color == Color.Brown && !(c is LocationCard && ((LocationCard)c).IsSun()) && c.ID != CardId.BrownDoor2);
+			foreach (LocationEnum symbol in new[] { LocationEnum.Moon, LocationEnum.Sun, LocationEnum.Moon })
+				state.Labyrinth.Add(new LocationCard(symbol, Color.Brown));
+			Assert.False(state.IsGameStillWinnable());
 		}
 	}
 }

@@ -78,6 +78,21 @@ namespace Tests
 			Assert.Equal(13, book.Topics.Count);
 			Assert.Equal("Fin de Partie", book.Topics[12].Title);
 			Assert.Equal("Cartes Lieu", book.Topics[1].SubTopics[1].Title);
+
+			// A topic that sends the reader to another, as "(… 9: Nightmares)", names its number.
+			int references = 0;
+			foreach (LanguagePref language in new[] { LanguagePref.English, LanguagePref.Spanish, LanguagePref.Italian, LanguagePref.German })
+			{
+				LocalizedStrings.SetLanguage(language);
+				RulebooksManager.Instance.UpdateBooksLanguage();
+				var topics = RulebooksManager.Instance.Rulebooks.Single().Topics;
+				foreach (Match reference in topics.SelectMany(t => t.SubTopics).SelectMany(s => Regex.Matches(s.Description ?? "", @"(\d+): (\w+)\)")))
+				{
+					Assert.Equal(topics[int.Parse(reference.Groups[1].Value) - 1].Title, reference.Groups[2].Value);
+					references++;
+				}
+			}
+			Assert.Equal(4, references);
 		}
 
 		[Fact]
@@ -94,7 +109,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void EverySoundPlayedIsRegistered()
+		public void EverySoundPlayedIsRegisteredAndALoopOutlastsTheFadeOfTheOneBefore()
 		{
 			Engine.Restart();
 			var gameObject = new GameObject();
@@ -108,6 +123,13 @@ namespace Tests
 			Assert.Contains("ButtonHigh", played);
 			foreach (string id in played)
 				soundManager.PlaySound((SoundId)System.Enum.Parse(typeof(SoundId), id));
+
+			// A loop started while the last one fades out keeps its volume.
+			soundManager.StopSound(0.4f);
+			soundManager.PlaySound(SoundId.NightmareBackground);
+			for (int i = 0; i < 30; i++)
+				Engine.Step();
+			Assert.Equal(0.4f * UserPreferences.GetSoundVolume(), soundManager.GetComponentsInChildren<AudioSource>()[1].volume);
 		}
 	}
 }

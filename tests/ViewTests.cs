@@ -1,8 +1,12 @@
 using System.Linq;
+using Common;
+using Common.Sound;
 using Game;
+using Game.EventHandlers;
 using Game.GameCommon;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using UnityStandIn;
 using Xunit;
 
@@ -82,6 +86,43 @@ namespace Tests
 
 			string[] order = slots.transform.Cast<Transform>().Select(s => s.GetChild(0).GetComponent<CardIdentity>().Identity.ToString()).ToArray();
 			Assert.Equal(new[] { "RedSun2", "RedSun3", "RedSun4", "RedSun5", "RedSun1" }, order);
+		}
+
+		[Fact]
+		public void FadeOutStartedDuringTheFadeInEndsOnABlackScreen()
+		{
+			Engine.Restart();
+			var screen = new GameObject();
+			screen.AddComponent<Image>();
+			SceneFader fader = screen.AddComponent<SceneFader>();
+			fader.FadeIn();
+			Frames(10);
+			fader.FadeOut();
+			Frames(60);
+
+			Assert.True(fader.IsDoneFadingOut);
+			Assert.True(screen.activeSelf);
+		}
+
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void EndOfMatchIsNotHandledBeforeItsWindowIsShown(bool victory)
+		{
+			Scene.Start();
+			Canvas canvas = new GameObject().AddComponent<Canvas>();
+			EventHandler handler = victory
+				? (EventHandler)new VictoryHandler(canvas, SoundManager.Instance.StartCoroutine)
+				: new DefeatHandler(canvas, SoundManager.Instance.StartCoroutine);
+			int handled = 0;
+			handler.Execute(() => handled++);
+			for (int i = 0; i < 10; i++)
+			{
+				handler.Update();
+				Engine.Step();
+			}
+
+			Assert.Equal(0, handled);
 		}
 
 		static void Frames(int count)

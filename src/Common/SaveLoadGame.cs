@@ -14,9 +14,10 @@ namespace Common
             if (state != null)
             {
                 BinaryFormatter bf = new BinaryFormatter();
-                FileStream file = File.Create(filePath);
-                bf.Serialize(file, state);
-                file.Close();
+                using (FileStream file = File.Create(filePath))
+                {
+                    bf.Serialize(file, state);
+                }
             }
         }
 
@@ -26,9 +27,10 @@ namespace Common
             if (File.Exists(filePath))
             {
                 BinaryFormatter bf = new BinaryFormatter();
-                FileStream file = File.Open(filePath, FileMode.Open);
-                state = (Logic.GameState)bf.Deserialize(file);
-                file.Close();
+                using (FileStream file = File.Open(filePath, FileMode.Open))
+                {
+                    state = (Logic.GameState)bf.Deserialize(file);
+                }
             }
             return state;
         }

@@ -32,7 +32,8 @@ namespace Common
         }
 
         /// <summary>
-        /// Fades background image and disables object when image is no longer visible.
+        /// Fades background image and disables object when image is no longer visible. A fade
+        /// still running is stopped first.
         /// </summary>
         public void FadeIn()
         {
@@ -40,11 +41,12 @@ namespace Common
             {
                 gameObject.SetActive(true);
             }
+            StopAllCoroutines();
             StartCoroutine(Fade(Color.black, Color.clear, false));
         }
 
         /// <summary>
-        /// Fades in and enables background image.
+        /// Fades in and enables background image. A fade still running is stopped first.
         /// </summary>
         public void FadeOut()
         {
@@ -52,6 +54,7 @@ namespace Common
             {
                 gameObject.SetActive(true);
             }
+            StopAllCoroutines();
             StartCoroutine(Fade(Color.clear, Color.black, true));
         }
 

@@ -49,8 +49,10 @@ namespace Game
 				gameObject.name = "TutorialManager";
 				gameObject.AddComponent<TutorialManager>();
 				// In tutorial mode the TutorialManager takes over and this component removes
-				// itself, so no save is loaded or written from here.
+				// itself, so no save is loaded or written from here. Destroy waits for the end of
+				// the frame, so the component is disabled to keep Update from running before it.
 				Destroy (this);
+				enabled = false;
 			}
 			else
 			{

@@ -161,10 +161,8 @@ namespace Localization
                     return "Se giochi 3 carte di fila dello stesso colore, ottieni una Carta <b>Porta</b> di quel colore! Dopo aver preso la Carta <b>Porta</b> dal <b>mazzo</b>, quest’ultimo viene rimescolato.\n\nImportante!\nLa quarta carta di fila dello stesso colore conterà come la prima di una nuova serie di carte dello stesso colore.";
                 case "MainTopic6DescriptionId":
                     return "Con 5 carte in <b>mano</b>, hai due possibilità: giocare una carta nel <b>Labirinto</b> o scartare una carta.";
-                // This text points the reader to "sezione 8: Incubi", but the Nightmares topic is
-                // MainTopic9 in this table. Check the cross-reference if topics are renumbered.
                 case "MainTopic7DescriptionId":
-                    return "Dopo ogni mossa, una carta verrà automaticamente pescata dal <b>mazzo</b> e aggiunta alla tua <b>mano</b>.\n- Le Carte <b>Luogo</b> si aggiungeranno alla tua <b>mano</b>.\n- Le Carte <b>Sogno</b> scateneranno un evento al quale dovrai rimediare immediatamente (Leggi la sezione 8: Incubi)\n- Le Carte <b>Porta</b> finiranno direttamente nel <b>Limbo</b> a meno che tu non abbia in mano una chiave dello stesso colore. In questo caso, potrai scegliere se sbloccare immediatamente la <b>Porta</b> scartando quella chiave.";
+                    return "Dopo ogni mossa, una carta verrà automaticamente pescata dal <b>mazzo</b> e aggiunta alla tua <b>mano</b>.\n- Le Carte <b>Luogo</b> si aggiungeranno alla tua <b>mano</b>.\n- Le Carte <b>Sogno</b> scateneranno un evento al quale dovrai rimediare immediatamente (Leggi la sezione 9: Incubi)\n- Le Carte <b>Porta</b> finiranno direttamente nel <b>Limbo</b> a meno che tu non abbia in mano una chiave dello stesso colore. In questo caso, potrai scegliere se sbloccare immediatamente la <b>Porta</b> scartando quella chiave.";
                 case "MainTopic8DescriptionId":
                     return "Se scarti una carta con il simbolo <b>chiave</b>, innescherai una <b>Profezia</b>.\nLa <b>Profezia</b> ti permette di scoprire le prime 5 carte del <b>mazzo</b> e riordinarle. Dopodiché dovrai scartarne una e riporre le 4 carte restanti in cima al <b>mazzo</b>.";
                 case "MainTopic9DescriptionId":

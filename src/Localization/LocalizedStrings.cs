@@ -80,7 +80,7 @@ namespace Localization
         {
             if (forcedId != null)
                 component.text = Strings.GetString(forcedId);
-            else if (component.text != null || component.text != string.Empty)
+            else if (!string.IsNullOrEmpty(component.text) || component.name.EndsWith("Id"))
             {
                 if (component.name.EndsWith("Id"))
                     component.text = Strings.GetString(component.name);
@@ -95,7 +95,7 @@ namespace Localization
         /// </summary>
         public static void SetString(this Dropdown.OptionData component, string id)
         {
-            if (component.text != null || component.text != string.Empty)
+            if (!string.IsNullOrEmpty(component.text))
                 component.text = Strings.GetString(id);
             else
                 Debug.LogError((object)"OptionData text field should not be empty!");

@@ -169,10 +169,7 @@ namespace Localization
                 case "MainTopic6DescriptionId":
                     return "Una vez que tengas cinco cartas en tu <b>mano</b>, tienes dos opciones: Jugar una carta en el <b>Laberinto</b> o descartar una carta.";
                 case "MainTopic7DescriptionId":
-                    // The text points to "sección 8: Pesadillas", but Pesadillas is
-                    // MainTopic9TitleId here. Renumbering topics changes which page a reader
-                    // finds.
-                    return "Después de cada acción, se sacará una carta automáticamente del <b>mazo</b> para tu <b>mano</b>.\n- Las Cartas de <b>Lugar</b> serán colocadas en tu <b>mano</b>.\n- Las Cartas de <b>Sueño</b> crean situaciones que deben resolverse inmediatamente (más en la sección 8: Pesadillas)\n- Las Cartas de <b>Puerta</b> se mandan al <b>Limbo</b> directamente a menos que tengas una llave del mismo color en tu mano. Si es así, tienes la OPCIÓN de descubrir la <b>Puerta</b> inmediatamente descartando esa llave.";
+                    return "Después de cada acción, se sacará una carta automáticamente del <b>mazo</b> para tu <b>mano</b>.\n- Las Cartas de <b>Lugar</b> serán colocadas en tu <b>mano</b>.\n- Las Cartas de <b>Sueño</b> crean situaciones que deben resolverse inmediatamente (más en la sección 9: Pesadillas)\n- Las Cartas de <b>Puerta</b> se mandan al <b>Limbo</b> directamente a menos que tengas una llave del mismo color en tu mano. Si es así, tienes la OPCIÓN de descubrir la <b>Puerta</b> inmediatamente descartando esa llave.";
                 case "MainTopic8DescriptionId":
                     return "Si descartas una carta con el símbolo de una <b>llave</b> en ella, lanzarás una <b>Profecía</b>.\nDurante la <b>Profecía</b>, miras las cinco primeras cartas del <b>mazo</b>, las ordenas, descartas una de ellas y vuelves a poner las otras cuatro en el <b>mazo</b>.";
                 case "MainTopic9DescriptionId":
@@ -234,7 +231,7 @@ namespace Localization
                 case "GuidedTutorial8Id":
                     // The extra spaces line the colors and symbols up in two columns in the
                     // rendered text. Trimming them breaks that layout.
-                    return "Las Cartas de Lugar pueden ser de cuatro colores diferentes:\n - <b>Rojo</b>          - <b>Verde</b>\n - <b>Azul</b> -          <b>Marrón</b>\n\nY tienen tres símbolos diferentes:\n - <b>Sol</b>          - <b>Luna</b>\n - <b>Llave</b>";
+                    return "Las Cartas de Lugar pueden ser de cuatro colores diferentes:\n - <b>Rojo</b>          - <b>Verde</b>\n - <b>Azul</b>          - <b>Marrón</b>\n\nY tienen tres símbolos diferentes:\n - <b>Sol</b>          - <b>Luna</b>\n - <b>Llave</b>";
                 case "GuidedTutorial9Id":
                     return "Este es el <b>mazo</b>. Es de donde se sacan tus cartas. ¡Si el mazo se reduce hasta cero, pierdes la partida!";
                 case "GuidedTutorial10Id":

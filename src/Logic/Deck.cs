@@ -48,9 +48,7 @@ namespace Logic
         // Create a new deck from the other deck
         public Deck(Deck deck)
         {
-            // This shares the same list rather than copying it, so changes to either deck show up
-            // in both.
-            cardList = deck.cardList;
+            cardList = new List<Card>(deck.cardList);
         }
 
         /************************************

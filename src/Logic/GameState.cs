@@ -448,12 +448,12 @@ namespace Logic
 					}
 					else
 					{
-						// Only the leftover of an unfinished run of three counts, e.g. a run of 5
-						// adds 2 cards.
-						colorCount = colorCount % 3;
 						break;
 					}
 				}
+				// Only the leftover of an unfinished run of three counts, e.g. a run of 5 adds 2
+				// cards.
+				colorCount = colorCount % 3;
 
 				for (var n = colorCount; n > 0; n--)
 				{

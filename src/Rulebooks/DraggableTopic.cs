@@ -39,8 +39,7 @@ namespace Rulebooks
 
         public void OnDrag(PointerEventData eventData)
         {
-            // Only one page turn per component: the flag is never reset, so later drags do
-            // nothing.
+            // Only one page turn per drag: the flag is reset when the drag ends.
             if (!m_draggingDone)
             {
                 Vector2 mousePosition;
@@ -66,6 +65,7 @@ namespace Rulebooks
 
         public void OnEndDrag(PointerEventData eventData)
         {
+            m_draggingDone = false;
         }
 
     }

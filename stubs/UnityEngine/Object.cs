@@ -144,7 +144,6 @@ namespace UnityEngine
 
 		internal bool m_awoken;
 		internal bool m_started;
-		internal bool m_pendingDestroy;
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -152,6 +151,16 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			return Engine.StartCoroutine(this, routine);
+		}
+
+		public void StopCoroutine(Coroutine routine)
+		{
+			Engine.StopCoroutines(this, routine);
+		}
+
+		public void StopAllCoroutines()
+		{
+			Engine.StopCoroutines(this, null);
 		}
 	}
 

@@ -97,6 +97,7 @@ const float DEFEAT_PITCH = 0.9f;
         AudioSource m_audioLooping;
         float m_audioLoopVolume;
         float m_userVolume;
+        Coroutine m_fadeCoroutine;
 
         public static SoundManager Instance
         {
@@ -361,6 +362,11 @@ const float DEFEAT_PITCH = 0.9f;
             if (sound.GetLoop())
             {
                 //If it is loopable clip it has to called again to replay
+                // A fade still running would lower and then stop the new loop.
+                if (m_fadeCoroutine != null)
+                {
+                    StopCoroutine(m_fadeCoroutine);
+                }
                 m_audioLooping.clip = sound.GetAudioClip();
                 m_audioLooping.pitch = sound.GetPitch();
                 // The played volume is the base volume times the user volume. For example, 0.7 *
@@ -389,7 +395,7 @@ const float DEFEAT_PITCH = 0.9f;
             // coroutine, and overlapping fades each call StopSound when they finish.
             if (fadeTime > 0)
             {
-                StartCoroutine(FadeAndStop(fadeTime));
+                m_fadeCoroutine = StartCoroutine(FadeAndStop(fadeTime));
             }
             else
             {

@@ -122,8 +122,8 @@ namespace Game.Controllers
 		private Image SelectRandomEye()
 		{
 			// The int overload of Random.Range excludes its upper bound, so index falls in
-			// 0..m_eyesCount-2.
-			int index = Random.Range(0, m_eyesCount - 1);
+			// 0..m_eyesCount-1.
+			int index = Random.Range(0, m_eyesCount);
 			return m_leftCorner.GetChild(1).GetChild(index).GetComponent<Image>();
 		}
 		

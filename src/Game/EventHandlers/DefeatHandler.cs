@@ -48,9 +48,9 @@ namespace Game.EventHandlers
 
 		override public void Update()
 		{
-			// Fires every frame once the window is destroyed, until the callback is cleared
-			// elsewhere.
-			if (m_defeatWindow == null && EventHandled != null)
+			// Fires every frame once the window, created after the wait, is destroyed, until the
+			// callback is cleared elsewhere.
+			if (!ReferenceEquals(m_defeatWindow, null) && m_defeatWindow == null && EventHandled != null)
 			{
 				EventHandled();
 			}

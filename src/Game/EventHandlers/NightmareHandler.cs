@@ -116,6 +116,13 @@ namespace Game.EventHandlers
             GameEventManager.OnKillWithHand -= OnKillNightmare;
             GameEventManager.OnKillWithDeck -= OnKillNightmare;
             GameEventManager.OnShowDiscardPile -= OnShowDiscardPile;
+
+            GameEventManager.OnSelectKey -= ShowTutorialMessage1;
+            GameEventManager.OnSelectDoor -= ShowTutorialMessage1;
+            GameEventManager.OnSelectHand -= ShowTutorialMessage1;
+            GameEventManager.OnSelectDeck -= ShowTutorialMessage1;
+            GameEventManager.OnSelectDeck -= ShowTutorialMessage2;
+            GameEventManager.OnSelectHand -= ShowTutorialMessage3;
         }
 
         public override void Execute(EventHandledDelegate eventHandledDelegate)

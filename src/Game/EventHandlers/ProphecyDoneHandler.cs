@@ -77,11 +77,11 @@ namespace Game.EventHandlers
      
                 if (isCardToDiscard)
                 {
-                    // The kill sound is delayed by the same ratio used to pace the next card, so
+                    // The kill sound is delayed by the same wait used to pace the next card, so
                     // it plays as the following move starts.
                     if (CardHelper.IsNightmare(card))
                     {
-                        Common.Sound.SoundManager.Instance.PlayDelayed(SoundId.NightmareKill, FIRE_NEXT_EVENT_RATIO);
+                        Common.Sound.SoundManager.Instance.PlayDelayed(SoundId.NightmareKill, DRAW_ANIMATION_TIME * FIRE_NEXT_EVENT_RATIO);
                     }
 
                     isCardToDiscard = false;

@@ -137,8 +137,10 @@ namespace Game.EventHandlers
                 yield return null;
             }
 
-            // Sets the exact gray, since the loop ends short of a full blend.
+            // Sets the exact gray, alpha and size, since the loop ends short of a full blend.
             slotImage.color = GRAYED_OUT_DOOR_COLOR;
+            doorCanvasGroup.alpha = 1f;
+            doorRecTrans.sizeDelta = slotRecTrans.rect.size;
         }
         #endregion
     }

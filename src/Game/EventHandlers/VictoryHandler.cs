@@ -47,8 +47,8 @@ namespace Game.EventHandlers
 
         public override void Update()
         {
-            // Victory window has been closed, event is handled
-            if (m_victoryWindow == null && EventHandled != null)
+            // Victory window, created after the wait, has been closed, event is handled
+            if (!ReferenceEquals(m_victoryWindow, null) && m_victoryWindow == null && EventHandled != null)
             {
                 EventHandled();
             }

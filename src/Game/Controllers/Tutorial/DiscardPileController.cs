@@ -56,8 +56,8 @@ namespace Game.Controllers.Tutorial
 							HandleTutorialMessage(messageValuePair.First, messageValuePair.Second);
 							break;
 						case CommonEvent.EnableBackArrow:
-							// This sets no handler and does not call OnEventHandled, so input
-							// stays locked until a later handler completes.
+							// This sets no handler and ends with OnEventHandled, which unlocks
+							// input.
 							HandleEnableBackArrow((bool)eventTypeValuePair.Value);
 							break;
 					}
@@ -85,6 +85,8 @@ namespace Game.Controllers.Tutorial
 		{
 			// The discard window's child 1 must hold the Button.
 			m_eventWindow.GetChild(1).GetComponent<Button>().enabled = enable;
+
+			OnEventHandled();
 		}
 	}
 }
