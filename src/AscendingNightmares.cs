@@ -35,7 +35,7 @@ public class AscendingNightmares : MonoBehaviour
     {
         if (m_waitTime <= 0.0f)
         {
-            StartCoroutine(NightmareFlight2(GetAvailableNightmare()));
+            StartCoroutine(NightmareFlight(GetAvailableNightmare()));
             m_waitTime = UnityEngine.Random.Range(0.4f, 0.7f);
         }
         else
@@ -71,7 +71,7 @@ public class AscendingNightmares : MonoBehaviour
         return CreateFlyingNightmare();
     }
 
-    private IEnumerator NightmareFlight2(Transform nightmare)
+    private IEnumerator NightmareFlight(Transform nightmare)
     {
         // Random.Range with ints excludes the maximum, so sprites 1 to 4 are chosen.
         SetNightmareImage(nightmare, UnityEngine.Random.Range(1, 5)); // change sprite of the flying nightmare

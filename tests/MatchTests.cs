@@ -10,7 +10,7 @@ using static Tests.Scene;
 namespace Tests
 {
 	/// <summary>
-	/// The match's jobs, driven through GameManager as the host drives it.
+	/// Whole matches, driven through GameManager as the host drives it.
 	/// </summary>
 	public class MatchTests
 	{

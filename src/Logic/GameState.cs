@@ -311,9 +311,9 @@ namespace Logic
 		{
 			Color lastColor = Labyrinth[Labyrinth.Count - 1].Color;
 			int colorCount = 0;
-			foreach (DoorCard i in OpenedDoors)
+			foreach (DoorCard door in OpenedDoors)
 			{
-				if (i.Color == lastColor)
+				if (door.Color == lastColor)
 				{
 					colorCount++;
 				}

@@ -92,23 +92,23 @@ namespace Rulebooks
 
         public static Transform CreateBackButton(Transform parent, System.Action onBackClicked)
         {
-            var topicPanel = Object.Instantiate(ResourcesManager.Instance.GetPrefabByName("TopicBackButton")).transform;
-            topicPanel.SetParent(parent, false);
+            var backButton = Object.Instantiate(ResourcesManager.Instance.GetPrefabByName("TopicBackButton")).transform;
+            backButton.SetParent(parent, false);
             // Sibling index 2 places the button at a fixed draw position among the panel's
             // children; changing the prefab's child order shifts where it renders.
-            topicPanel.SetSiblingIndex(2);
-            topicPanel.name = "BackTopic";
+            backButton.SetSiblingIndex(2);
+            backButton.name = "BackTopic";
 
-            topicPanel.GetComponent<Button>().onClick.AddListener(
+            backButton.GetComponent<Button>().onClick.AddListener(
                 ()=>
                 {
                     onBackClicked();
                 });
 
             // Starts fully transparent so the controller can fade it in.
-            topicPanel.GetComponent<CanvasRenderer>().SetAlpha(0);
+            backButton.GetComponent<CanvasRenderer>().SetAlpha(0);
 
-            return topicPanel;
+            return backButton;
         }
 
         public static Transform CreateTopicSubtitle(Transform parent, TopicSection subtopic)

@@ -81,20 +81,20 @@ namespace Game.EventHandlers
                     // These handlers are added after OnSelectX, and multicast delegates run in
                     // subscription order, so the selector glow is created before the message is
                     // shown.
-                    GameEventManager.OnSelectKey += ShowTutorialMessage1;
-                    GameEventManager.OnSelectDoor += ShowTutorialMessage1;
-                    GameEventManager.OnSelectHand += ShowTutorialMessage1;
-                    GameEventManager.OnSelectDeck += ShowTutorialMessage1;
+                    GameEventManager.OnSelectKey += ShowConfirmChoiceMessage;
+                    GameEventManager.OnSelectDoor += ShowConfirmChoiceMessage;
+                    GameEventManager.OnSelectHand += ShowConfirmChoiceMessage;
+                    GameEventManager.OnSelectDeck += ShowConfirmChoiceMessage;
                     GameEventManager.OnShowDiscardPile -= OnShowDiscardPile;
                 }
                 else if (progress == 32 || progress == 33)
                 {
-                    GameEventManager.OnSelectDeck += ShowTutorialMessage2;
+                    GameEventManager.OnSelectDeck += ShowConfirmDeckMessage;
                     GameEventManager.OnShowDiscardPile -= OnShowDiscardPile;
                 }
                 else if (progress == 35 || progress == 36)
                 {
-                    GameEventManager.OnSelectHand += ShowTutorialMessage3;
+                    GameEventManager.OnSelectHand += ShowConfirmHandMessage;
                     GameEventManager.OnShowDiscardPile -= OnShowDiscardPile;
                 }
             }
@@ -117,12 +117,12 @@ namespace Game.EventHandlers
             GameEventManager.OnKillWithDeck -= OnKillNightmare;
             GameEventManager.OnShowDiscardPile -= OnShowDiscardPile;
 
-            GameEventManager.OnSelectKey -= ShowTutorialMessage1;
-            GameEventManager.OnSelectDoor -= ShowTutorialMessage1;
-            GameEventManager.OnSelectHand -= ShowTutorialMessage1;
-            GameEventManager.OnSelectDeck -= ShowTutorialMessage1;
-            GameEventManager.OnSelectDeck -= ShowTutorialMessage2;
-            GameEventManager.OnSelectHand -= ShowTutorialMessage3;
+            GameEventManager.OnSelectKey -= ShowConfirmChoiceMessage;
+            GameEventManager.OnSelectDoor -= ShowConfirmChoiceMessage;
+            GameEventManager.OnSelectHand -= ShowConfirmChoiceMessage;
+            GameEventManager.OnSelectDeck -= ShowConfirmChoiceMessage;
+            GameEventManager.OnSelectDeck -= ShowConfirmDeckMessage;
+            GameEventManager.OnSelectHand -= ShowConfirmHandMessage;
         }
 
         public override void Execute(EventHandledDelegate eventHandledDelegate)
@@ -498,8 +498,8 @@ namespace Game.EventHandlers
             // This requires a scene object named "Controllers". GameObject.Find returns null
             // otherwise, and this line would throw.
             m_nightmareController.transform.SetParent(GameObject.Find("Controllers").transform);
-            NightmareController nightMareController = m_nightmareController.AddComponent<NightmareController>();
-            nightMareController.SetComponents(m_canvas, m_nightmareComponents, m_hand, m_deck, m_openedDoors);
+            NightmareController nightmareController = m_nightmareController.AddComponent<NightmareController>();
+            nightmareController.SetComponents(m_canvas, m_nightmareComponents, m_hand, m_deck, m_openedDoors);
         }
 
         public void CreateKeySelector()
@@ -574,27 +574,27 @@ namespace Game.EventHandlers
             button.enabled = false;
         }
 
-        public void ShowTutorialMessage1()
+        public void ShowConfirmChoiceMessage()
         {           
             TutorialSimplifier.ShowMessage("GuidedTutorial36Id",true);
             // This is a one-shot: all four subscriptions are removed on the first selection, so
             // the message appears only once.
-            GameEventManager.OnSelectKey -= ShowTutorialMessage1;
-            GameEventManager.OnSelectDoor -= ShowTutorialMessage1;
-            GameEventManager.OnSelectHand -= ShowTutorialMessage1;
-            GameEventManager.OnSelectDeck -= ShowTutorialMessage1;
+            GameEventManager.OnSelectKey -= ShowConfirmChoiceMessage;
+            GameEventManager.OnSelectDoor -= ShowConfirmChoiceMessage;
+            GameEventManager.OnSelectHand -= ShowConfirmChoiceMessage;
+            GameEventManager.OnSelectDeck -= ShowConfirmChoiceMessage;
         }
 
-        public void ShowTutorialMessage2()
+        public void ShowConfirmDeckMessage()
         {
             TutorialSimplifier.ShowMessage("GuidedTutorial57Id", false);
-            GameEventManager.OnSelectDeck -= ShowTutorialMessage2;
+            GameEventManager.OnSelectDeck -= ShowConfirmDeckMessage;
         }
 
-        public void ShowTutorialMessage3()
+        public void ShowConfirmHandMessage()
         {
             TutorialSimplifier.ShowMessage("GuidedTutorial64Id", false);
-            GameEventManager.OnSelectHand -= ShowTutorialMessage3;
+            GameEventManager.OnSelectHand -= ShowConfirmHandMessage;
         }
 
         public void OnSelectKey()

@@ -88,7 +88,7 @@ namespace Game.EventHandlers
         {
             // Create object for discard pile controller
             m_discardController = new GameObject();
-            m_discardController.name = "ProphecyController";
+            m_discardController.name = "DiscardPileController";
             m_discardController.transform.SetParent(GameObject.Find("Controllers").transform);
             DiscardPileController controller = m_discardController.AddComponent<DiscardPileController>();
             controller.SetComponents(m_canvas, m_discardWindow);
