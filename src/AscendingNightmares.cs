@@ -48,7 +48,7 @@ public class AscendingNightmares : MonoBehaviour
     /// </summary>
     private Transform CreateFlyingNightmare() // Be careful to check if there is already a nightmare in a scene
     {
-        Transform nightmare = (Instantiate(ResourcesManager.Instance.GetPrefabByName("FlyingNightmare")) as GameObject).transform;
+        Transform nightmare = Instantiate(ResourcesManager.Instance.GetPrefabByName("FlyingNightmare")).transform;
         nightmare.name = "FlyingNightmare";
         nightmare.SetParent(transform, false);
         nightmare.position = new Vector3(0.0f, 0.0f, 0.0f);

@@ -30,7 +30,7 @@ namespace Common
             if (GetTotalGameWon() == 0)
                 return 0f;
             
-            return ((float)GetTotalGameWon() / (float)GetTotalGamePlayed()) * 100f;
+            return ((float)GetTotalGameWon() / GetTotalGamePlayed()) * 100f;
         }
 
         public static int GetBestRemainingCards()

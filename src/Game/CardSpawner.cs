@@ -15,7 +15,7 @@ namespace Game
         {
             string color = CardHelper.GetColor(cardId).ToString();
             string type = CardHelper.GetType(cardId).ToString();
-            GameObject newCard = Object.Instantiate(ResourcesManager.Instance.GetPrefabByName(color + type)) as GameObject;
+            GameObject newCard = Object.Instantiate(ResourcesManager.Instance.GetPrefabByName(color + type));
             newCard.name = cardId.ToString();
             newCard.transform.SetParent(parent);
             newCard.transform.localPosition = new Vector2(0, 0);

@@ -66,7 +66,7 @@ namespace Localization
 		}
         public static string GetString(string id)
         {
-            if (id != string.Empty && id != string.Empty)
+            if (id != string.Empty)
                 return Strings.GetString(id);
             return string.Empty;
         }
@@ -88,7 +88,7 @@ namespace Localization
                     component.text = Strings.GetString(component.text);
             }
             else
-                Debug.LogError((object)string.Format("Text field should not be empty! Text name:{0}", (object)component.name));
+                Debug.LogError(string.Format("Text field should not be empty! Text name:{0}", component.name));
         }
         /// <summary>
         /// Replaces a dropdown option's text with the text for the given id.
@@ -98,7 +98,7 @@ namespace Localization
             if (!string.IsNullOrEmpty(component.text))
                 component.text = Strings.GetString(id);
             else
-                Debug.LogError((object)"OptionData text field should not be empty!");
+                Debug.LogError("OptionData text field should not be empty!");
         }
     }
 }

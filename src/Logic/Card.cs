@@ -46,7 +46,7 @@ namespace Logic
 		// a string via the '+' character
 		public override string ToString()
 		{
-			return string.Format ("Blank");
+			return "Blank";
 		}
 		
 		public bool IsBlank()

@@ -296,7 +296,7 @@ namespace Logic
 				if (Labyrinth[i].Color == lastColor)
 				{
 					colorCount++;
-					hasThirdCardOfColor = (colorCount % 3 == 0) ? true : false;
+					hasThirdCardOfColor = colorCount % 3 == 0;
 				}
 				else
 				{

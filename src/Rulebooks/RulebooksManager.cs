@@ -41,7 +41,7 @@ namespace Rulebooks
         /// <returns>The base game rulebook.</returns>
         private Rulebook CreateBaseGameRulebook()
         {
-			var rulebook = new Rulebook("BaseGameId") {
+			return new Rulebook("BaseGameId") {
                 Topics = new System.Collections.Generic.List<Topic>
                 {
                     CreateTopic("MainTopic1TitleId", "MainTopic1DescriptionId"),
@@ -71,8 +71,6 @@ namespace Rulebooks
                     CreateTopic("MainTopic13TitleId", "MainTopic13DescriptionId"),
                 }
             };
-
-            return rulebook;
         }
 
 		/// <summary>

@@ -61,8 +61,7 @@ namespace Common.MultiResolution
         /// <returns>Y axis position modifer value for logo.</returns>
         private float PortraitPositionModifer(float screenRatio)
         {
-            var m = 376.99112f;
-            return (m * (screenRatio - 0.75f));
+            return 376.99112f * (screenRatio - 0.75f);
         }
     }
 }

@@ -3,7 +3,6 @@ using Common.Sound;
 using Game.EventHandlers;
 using Game.GameCommon;
 using ResourceManagement;
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -139,7 +138,7 @@ namespace Game.Controllers
             CanvasScaler[] canvasScalers = (CanvasScaler[])FindObjectsOfType(typeof(CanvasScaler));
             for (int i = 0; i < canvasScalers.Length; ++i)
             {
-                CanvasScaler canvasScaler = canvasScalers[i] as CanvasScaler;
+                CanvasScaler canvasScaler = canvasScalers[i];
                 canvasScaler.referenceResolution = new Vector2(fScale, canvasScaler.referenceResolution.y);
             }
         }
@@ -225,25 +224,24 @@ namespace Game.Controllers
                     KeyValuePair<GameSceneEvent, object> command = m_eventQueue.Dequeue();
                     switch (command.Key)
                     {
-                        // Card ids come through the queue boxed as object. They are rebuilt from
-                        // their enum name with Enum.Parse, so a null payload on these events would
-                        // throw on ToString.
-                        case GameSceneEvent.Draw: HandleDraw((CardId)Enum.Parse(typeof(CardId), command.Value.ToString())); break;
-                        case GameSceneEvent.DrawToDiscard: HandleDrawToDiscard((CardId)Enum.Parse(typeof(CardId), command.Value.ToString())); break;
-                        case GameSceneEvent.DrawToLimbo: HandleDrawToLimbo((CardId)Enum.Parse(typeof(CardId), command.Value.ToString())); break;
+                        // Card ids come through the queue boxed as object and are unboxed here, so a
+                        // null payload on these events would throw.
+                        case GameSceneEvent.Draw: HandleDraw((CardId)command.Value); break;
+                        case GameSceneEvent.DrawToDiscard: HandleDrawToDiscard((CardId)command.Value); break;
+                        case GameSceneEvent.DrawToLimbo: HandleDrawToLimbo((CardId)command.Value); break;
                         case GameSceneEvent.DiscardHand: HandleDiscardHand(); break;
-                        case GameSceneEvent.DiscardCard: HandleDiscardCard((CardId)Enum.Parse(typeof(CardId), command.Value.ToString())); break;
-                        case GameSceneEvent.DiscardDoorToLimbo: HandleDiscardDoorToLimbo((CardId)Enum.Parse(typeof(CardId), command.Value.ToString())); break;
-                        case GameSceneEvent.UnlockDoorFromDeck: HandleUnlockDoorFromDeck((CardId)Enum.Parse(typeof(CardId), command.Value.ToString())); break;
-                        case GameSceneEvent.UnlockDoorFromKey: HandleUnlockDoorFromKey((CardId)Enum.Parse(typeof(CardId), command.Value.ToString())); break;
+                        case GameSceneEvent.DiscardCard: HandleDiscardCard((CardId)command.Value); break;
+                        case GameSceneEvent.DiscardDoorToLimbo: HandleDiscardDoorToLimbo((CardId)command.Value); break;
+                        case GameSceneEvent.UnlockDoorFromDeck: HandleUnlockDoorFromDeck((CardId)command.Value); break;
+                        case GameSceneEvent.UnlockDoorFromKey: HandleUnlockDoorFromKey((CardId)command.Value); break;
                         case GameSceneEvent.Prophecy: HandleProphecy(command.Value as List<CardId>); break;
                         case GameSceneEvent.NightmarePopup:
                             Pair<CardId, List<bool>> pair = command.Value as Pair<CardId, List<bool>>;
                             HandleNightmarePopup(pair.First, pair.Second);
                             break;
-                        case GameSceneEvent.SendCardToLimbo: HandleSendCardToLimbo((CardId)Enum.Parse(typeof(CardId), command.Value.ToString())); break;
+                        case GameSceneEvent.SendCardToLimbo: HandleSendCardToLimbo((CardId)command.Value); break;
                         case GameSceneEvent.AddLimboInDeck: HandleAddLimboInDeck(); break;
-                        case GameSceneEvent.UnlockPopup: HandleUnlockPopup((CardId)Enum.Parse(typeof(CardId), command.Value.ToString())); break;
+                        case GameSceneEvent.UnlockPopup: HandleUnlockPopup((CardId)command.Value); break;
                         case GameSceneEvent.ShuffleDeck: HandleShuffleDeck(); break;
                         case GameSceneEvent.ShowDiscardPile: HandleShowDiscardPile(command.Value as List<CardId>); break;
                         case GameSceneEvent.Victory: HandleVictory(); break;
@@ -271,7 +269,7 @@ namespace Game.Controllers
                             Pair<CardId, string> cardIdAndMessage = command.Value as Pair<CardId, string>;
                             HandleAttachMessageToCard(cardIdAndMessage.First, cardIdAndMessage.Second);
                             break;
-                        case GameSceneEvent.DetachMessageFromCard: HandleDetachMessageFromCard((CardId)Enum.Parse(typeof(CardId), command.Value.ToString())); break;
+                        case GameSceneEvent.DetachMessageFromCard: HandleDetachMessageFromCard((CardId)command.Value); break;
                         case GameSceneEvent.TutorialIsDone: HandleTutorialIsDone(); break;
 
                         default: break;

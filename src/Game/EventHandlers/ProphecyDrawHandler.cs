@@ -66,7 +66,7 @@ namespace Game.EventHandlers
 
                 // Only the final card of the list gets the last-card treatment, and only when the
                 // caller flagged it.
-                bool isLastCard = m_isLastCard && slotCounter == m_cards.Count - 1 ? true : false;
+                bool isLastCard = m_isLastCard && slotCounter == m_cards.Count - 1;
 
                 yield return this.StartCoroutine(Draw(card, slot, isLastCard));
 
