@@ -16,9 +16,8 @@ namespace Common
         //Getters
         public static LanguagePref GetLanguage()
         {
-            // When the key was never written, this returns -1 cast to LanguagePref, which may
-            // match no named member.
-            return (LanguagePref)PlayerPrefs.GetInt(LANGUAGE_PREF, -1);
+            // When the key was never written, this returns LanguagePref.NotSet.
+            return (LanguagePref)PlayerPrefs.GetInt(LANGUAGE_PREF, (int)LanguagePref.NotSet);
         }
 
         public static float GetMusicVolume()

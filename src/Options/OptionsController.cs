@@ -156,7 +156,7 @@ namespace Options
 
             // Assumes the first three children of the options group match the three created
             // options in order; the separator line is inserted after this.
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < OptionsManager.OPTIONS_ELEMENT_COUNT; i++)
             {
                 Transform choices = m_optionsGroup.GetChild(i);
                 Transform leftPanel = choices.GetChild(0);

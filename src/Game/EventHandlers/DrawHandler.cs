@@ -73,8 +73,7 @@ namespace Game.EventHandlers
 		private IEnumerator FireNextEvent(Transform card, Transform slot)
 		{
 			float startTime = Time.time;
-			// Uses the literal 0.75 rather than FIRE_NEXT_EVENT_RATIO: 0.7 × 0.75 = 0.525 s.
-			while (Time.time - startTime <= (DRAW_ANIMATION_TIME * 0.75f))
+			while (Time.time - startTime <= (DRAW_ANIMATION_TIME * FIRE_NEXT_EVENT_RATIO))
 			{
 				yield return null;
 			}

@@ -324,10 +324,9 @@ namespace Game.EventHandlers
             while (Time.time - startTime <= ARM_ANIMATION_TIME)
             {
                 timeValue = (Time.time - startTime) / ARM_ANIMATION_TIME;
-                // The 0.75 duration constant is reused here as an easing exponent, so changing
-                // SCALING_TRANSITION_TIME also changes how the arms ease. For example, t = 0.5
-                // becomes 0.5^0.75 ≈ 0.59, which front-loads the motion.
-                timeValue = Mathf.Pow(timeValue, SCALING_TRANSITION_TIME);
+                // Eases with an exponent of 0.75: for example, t = 0.5 becomes 0.5^0.75 ≈ 0.59,
+                // which front-loads the motion.
+                timeValue = Mathf.Pow(timeValue, 0.75f);
                     
                 arm.localScale = Vector3.Lerp(startScale, endScale, timeValue);
                 arm.eulerAngles = Vector3.Lerp(startRotation, endRotation, timeValue);
@@ -354,7 +353,7 @@ namespace Game.EventHandlers
             while (Time.time - startTime <= KILL_ANIMATION_TIME)
             {
                 timeValue = (Time.time - startTime) / KILL_ANIMATION_TIME;
-                timeValue = Mathf.Pow(timeValue, SCALING_TRANSITION_TIME);
+                timeValue = Mathf.Pow(timeValue, 0.75f);
 
                 arm.localScale = Vector3.Lerp(startScale, endScale, timeValue);
                 arm.eulerAngles = Vector3.Lerp(startRotation, endRotation, timeValue);

@@ -79,7 +79,7 @@ namespace Game.EventHandlers
             
             // Lets the last card's move, which was only partly waited for, finish before the cards
             // are swapped to prophecy dragging.
-            yield return new WaitForSeconds(DRAW_ANIMATION_TIME * 0.6f);
+            yield return new WaitForSeconds(DRAW_ANIMATION_TIME * FIRE_NEXT_EVENT_RATIO);
 
             foreach (Transform slot in m_prophecySlots)
             {

@@ -290,7 +290,7 @@ namespace Game.EventHandlers
 
             // Calculate times variation, distance and screen size
             // The smaller the difference, the faster the animation
-            float timeVariation = 1.5f - (difference / (DeviceInfo.Instance.ScreenSize.x * ROTATION_MAGIC_VALUE));
+            float timeVariation = 1.5f - (difference / (DeviceInfo.Instance.ScreenSize.x * 0.7f));
 
             // Calculate new path height for larger screens
             float screenSizeVariation = DeviceInfo.Instance.ScreenSize.y / (DeviceInfo.Instance.REFERENCE_SCREEN_SIZE.y / 2.6f);
@@ -340,7 +340,7 @@ namespace Game.EventHandlers
             m_unlockChoiceWindow.SetParent(m_gameElements);
             m_unlockChoiceWindow.localScale = new Vector3(1, 1, 1);
             RectTransform recTrans = m_unlockChoiceWindow.GetComponent<RectTransform>();
-            recTrans.anchorMin = new Vector2(SHOW_CARD_BACK_TIME, 0.5f);
+            recTrans.anchorMin = new Vector2(0.1f, 0.5f);
             recTrans.anchorMax = new Vector2(0.9f, 0.6f);
             recTrans.offsetMax = new Vector2(0, 0);
             recTrans.offsetMin = new Vector2(0, 0);

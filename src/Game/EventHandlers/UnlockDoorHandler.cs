@@ -69,7 +69,7 @@ namespace Game.EventHandlers
             {
                 // The front sprite is stored first because ShowCardBackOnDeck shows the card back.
                 m_cardSpriteHolder = m_doorImage.sprite;
-                yield return StartCoroutine(ShowCardBackOnDeck(m_doorCard, m_isLastCard, 0.1f));
+                yield return StartCoroutine(ShowCardBackOnDeck(m_doorCard, m_isLastCard, SHOW_CARD_BACK_TIME));
                 GameEventManager.DispatchIncrementDeckCount(false);
                 yield return StartCoroutine(PullOffCardFromDeck());
 
@@ -143,7 +143,7 @@ namespace Game.EventHandlers
         {
             // Waits until the quaternion's y component drops below 0.7 during the flip, about
             // halfway, then moves the card up one more level.
-            while(m_doorCard.rotation.y >= 0.7f)
+            while(m_doorCard.rotation.y >= ROTATION_MAGIC_VALUE)
                 yield return null;
 
             // Reset door parent to the final destination
