@@ -103,7 +103,7 @@ namespace Rulebooks
 		/// <returns>The sub topic.</returns>
 		/// <param name="subtitle">Subtitle.</param>
 		/// <param name="description">Description.</param>
-		private TopicSection CreateSubTopic(string subtitle, string description, string imagePath = default(string))
+		private TopicSection CreateSubTopic(string subtitle, string description, string imagePath = null)
         {
 			// Passing no imagePath leaves it null, giving a text-only section.
 			return new TopicSection(subtitle, description, imagePath, false);
